@@ -3,6 +3,14 @@ using UnityEngine;
 [Serializable]
 public partial class MusicMover : MonoBehaviour
 {
+	public int placed;
+
+	public float origsize;
+
+	public float c1_upperlimit;
+
+	public float c1_lowerlimit;
+
 	public MusicMover()
 	{
 	}
