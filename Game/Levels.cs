@@ -44,6 +44,7 @@ public static class Levels
         Add<PlayerScript>(player);
         Add<SpriteRenderer>(player);
         Add<AudioSource>(player);
+        Add<BoxCollider2D>(player).size = new Vector2(2f, 4f);
         Add<SpriteRenderer>(Make("health", -28f, 20f, -10f));
         Label("Time", 0f, 22f, null);
         Label("TimeR", 12f, -45f, results.transform);
@@ -59,8 +60,11 @@ public static class Levels
         GameObject dice = Make("Dice", -25f, 1f, -15f);
         Add<Click>(dice);
         Add<SpriteRenderer>(dice);
-        Add<Rigidbody2D>(dice).gravityScale = 0f;
+        Rigidbody2D body = Add<Rigidbody2D>(dice);
+        body.gravityScale = 0f;
+        body.mass = 6f;
         Add<AudioSource>(dice);
+        Add<BoxCollider2D>(dice);
         GameObject icon = Make("DiceIcon", -20f, 21f, -10f);
         Add<SpriteRenderer>(icon).sprite = Add<RollDice>(icon).hit1;
         Add<AudioSource>(icon);
@@ -85,6 +89,7 @@ public static class Levels
         Add<SpriteRenderer>(creature);
         Add<Rigidbody2D>(creature);
         Add<AudioSource>(creature);
+        Add<BoxCollider2D>(creature).size = new Vector2(1.6f, 1.6f);
         GameObject number = Make("number", x, -0.6f, -5f);
         number.transform.parent = creature.transform;
         Add<SpriteRenderer>(number);

@@ -3,15 +3,14 @@ namespace UnityEngine
 {
     public enum FFTWindow { Hamming }
 
+    /// <summary>No clip is held yet, so Play plays nothing.</summary>
     public class AudioSource : Behaviour
     {
-        bool playing;
+        public bool isPlaying { get { return false; } }
 
-        public bool isPlaying { get { return playing; } }
+        public void Play() { }
 
-        public void Play() { playing = true; }
-
-        public void Stop() { playing = false; }
+        public void Stop() { }
     }
 
     public static class AudioListener
