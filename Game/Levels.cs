@@ -8,6 +8,10 @@ using UnityEngine.UI;
 public static class Levels
 {
     public static readonly Action[] all = { Title, Tutorial, Game };
+    /// <summary>Level 2's music: missing art, silence unless the start is given a WAV.</summary>
+    public static AudioClip music;
+    /// <summary>The placeholder for each sound that the scripts play: one second of silence.</summary>
+    static readonly AudioClip silence = new AudioClip("silence", new float[44100], 44100);
 
     static void Title()
     {
@@ -35,10 +39,14 @@ public static class Levels
         spawn.chest = Engine.Prefab(Creature<EnemyScript>("chest", "Chest", 0f));
         spawn.potion = Engine.Prefab(Creature<EnemyScript>("potion", "Potion", 0f));
         MusicMover mover = Add<MusicMover>(camera);
-        mover.c1_upperlimit = 0.3f;
-        mover.c1_lowerlimit = 0.1f;
+        mover.c1_upperlimit = 0.15f;
+        mover.c1_lowerlimit = 0.05f;
+        AudioSource sound = Add<AudioSource>(camera);
+        sound.clip = music ?? silence;
+        sound.loop = true;
+        sound.playOnAwake = true;
         GameObject gameoversfx = Make("gameoversfx", 0f, 0f, 0f);
-        Add<AudioSource>(gameoversfx);
+        Add<AudioSource>(gameoversfx).playOnAwake = true;
         camera.GetComponent<MainGameScript>().gameoversfx = Engine.Prefab(gameoversfx);
         GameObject player = Make("Player", -30f, -1f, -5f);
         Add<PlayerScript>(player);
@@ -110,10 +118,11 @@ public static class Levels
         Add<Text>(label);
     }
 
-    /// <summary>Adds the component; each Sprite field of a script gets a blank placeholder named after the field.</summary>
+    /// <summary>Adds the component; each Sprite field of a script gets a blank placeholder named after the field, a source the silent clip.</summary>
     static T Add<T>(GameObject o) where T : Component, new()
     {
         T component = o.AddComponent<T>();
+        if (component is AudioSource source) source.clip = silence;
         foreach (FieldInfo field in typeof(T).GetFields())
             if (component is MonoBehaviour && field.FieldType == typeof(Sprite)) field.SetValue(component, new Sprite(field.Name));
         return component;

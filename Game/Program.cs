@@ -1,9 +1,11 @@
 // The start: does the engine's part for the stand-in. It loads level 0, reads lines of KeyCode names
 // from standard input (all of a line pressed in one frame; a number N runs N frames with no key;
-// an empty line runs one frame) and prints the screen after each line.
+// an empty line runs one frame) and prints the screen after each line. A WAV file named as the
+// first argument is level 2's music.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using NAudio.Wave;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,6 +13,7 @@ public static class Program
 {
     public static void Main(string[] args)
     {
+        if (args.Length > 0) Levels.music = Wav(args[0]);
         Engine.levels = Levels.all;
         Engine.Load(0);
         Print();
@@ -36,7 +39,21 @@ public static class Program
         }
     }
 
-    /// <summary>The level, the main camera, then each object that has a Text or a SpriteRenderer.</summary>
+    /// <summary>A 16-bit PCM WAV file's first channel as a clip.</summary>
+    public static AudioClip Wav(string path)
+    {
+        using (WaveFileReader reader = new WaveFileReader(path))
+        {
+            int channels = reader.WaveFormat.Channels;
+            float[] all = new float[reader.SampleCount * channels];
+            int read = reader.ToSampleProvider().Read(all);
+            float[] first = new float[read / channels];
+            for (int i = 0; i < first.Length; i++) first[i] = all[i * channels];
+            return new AudioClip(path, first, reader.WaveFormat.SampleRate);
+        }
+    }
+
+    /// <summary>The level, the main camera, each object that has a Text or a SpriteRenderer, then the sources playing.</summary>
     static void Print()
     {
         if (Engine.quit)
@@ -60,6 +77,8 @@ public static class Program
             for (Transform p = o.transform.parent; p != null; p = p.parent) name = p.name + "/" + name;
             Console.WriteLine("  " + name + " " + Show(o.transform.position) + " " + shown);
         }
+        List<string> playing = Engine.objects.FindAll(o => o.GetComponent<AudioSource>() != null && o.GetComponent<AudioSource>().isPlaying).ConvertAll(o => o.name);
+        Console.WriteLine("playing: " + string.Join(", ", playing));
     }
 
     static string Show(Vector3 v)

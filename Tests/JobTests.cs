@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using NAudio.Wave;
+using NAudio.Wave.SampleProviders;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -47,7 +51,7 @@ public class JobTests
     /// <summary>A clone of one of EnemySpawn's prefabs, as EnemySpawn makes them, placed at x on the ground.</summary>
     static GameObject Spawn(GameObject prefab, float x)
     {
-        GameObject spawned = Object.Instantiate(prefab);
+        GameObject spawned = UnityEngine.Object.Instantiate(prefab);
         spawned.transform.position = new Vector3(x, -2.2f, -5f);
         return spawned;
     }
@@ -166,7 +170,7 @@ public class JobTests
         for (int i = 0; i < 30; i++)
         {
             Engine.Frame();
-            highest = System.Math.Max(highest, Camera.main.transform.position.y);
+            highest = Math.Max(highest, Camera.main.transform.position.y);
         }
         Assert.Equal(5.58f, highest, 3);
         Assert.Equal(new Vector3(9.7f, 5.5f, -50f), Camera.main.transform.position);
@@ -209,7 +213,7 @@ public class JobTests
         for (int i = 0; i < 90; i++)
         {
             Engine.Frame();
-            highest = System.Math.Max(highest, target.transform.position.y);
+            highest = Math.Max(highest, target.transform.position.y);
         }
         Assert.Equal(10f, target.transform.position.x);
         Assert.True(highest > -1f);
@@ -237,11 +241,12 @@ public class JobTests
         Engine.Frame();
         RollFor(enemy, chest, potion);
         Engine.Frame(KeyCode.X);
-        Frames(30);
+        Frames(40);
         Assert.Equal("000000728", Text("Score"));
         Assert.Equal("3", Text("HitsR"));
         Assert.Equal(6, player.health);
-        Assert.True(enemy.transform.position.x > 40f);
+        Assert.True(enemy.transform.position.x > 55f);
+        Assert.Contains(enemy, Engine.objects);
         Assert.True(GameObject.Find("Bonus").transform.position.x <= 31.5f);
         Assert.True(GameObject.Find("Bonus").GetComponent<SpriteRenderer>().color.a < 1f);
 
@@ -309,5 +314,57 @@ public class JobTests
         Engine.Frame(KeyCode.X);
         Frames(30);
         Assert.Equal(2, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void MusicBassShrinksCameraAndSetsPlacedWithHysteresis()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "tone.wav");
+        ISampleProvider tone = new SignalGenerator(44100, 1) { Frequency = 80, Gain = 0.9 }.Take(TimeSpan.FromSeconds(1));
+        ISampleProvider silence = new SignalGenerator(44100, 1) { Gain = 0 }.Take(TimeSpan.FromSeconds(1));
+        WaveFileWriter.CreateWaveFile16(path, tone.FollowedBy(TimeSpan.FromSeconds(1), silence));
+        Levels.music = Program.Wav(path);
+        Load(2);
+        Levels.music = null;
+        MusicMover mover = Camera.main.GetComponent<MusicMover>();
+        Frames(30);
+        float[] spectrum = AudioListener.GetSpectrumData(1024, 0, FFTWindow.Hamming);
+        Assert.Equal(20f - 0.7f * (spectrum[2] + spectrum[3] + spectrum[4]), Camera.main.orthographicSize, 2);
+        Assert.True(Camera.main.orthographicSize < 19.8f);
+        Assert.Equal(1, mover.placed);
+        mover.c1_upperlimit = 10f;
+        Engine.Frame();
+        Assert.Equal(1, mover.placed);
+        mover.c1_lowerlimit = 5f;
+        Engine.Frame();
+        Assert.Equal(0, mover.placed);
+
+        Frames(60);
+        Assert.Equal(20f, Camera.main.orthographicSize);
+    }
+
+    [Fact]
+    public void RollHitDamageAndGameOverMakeTheirSounds()
+    {
+        Load(2);
+        EnemySpawn spawn = Camera.main.GetComponent<EnemySpawn>();
+        PlayerScript player = Find<PlayerScript>("Player");
+        Engine.Frame(KeyCode.C);
+        Assert.True(Find<AudioSource>("DiceIcon").isPlaying);
+        GameObject enemy = Spawn(spawn.enemy_1, 15f);
+        Engine.Frame();
+        RollFor(enemy);
+        Engine.Frame(KeyCode.X);
+        Frames(20);
+        Assert.True(Find<AudioSource>("Dice").isPlaying);
+        Assert.True(enemy.GetComponent<AudioSource>().isPlaying);
+
+        player.health = 1;
+        Spawn(spawn.enemy_1, -27f);
+        while (player.health == 1) Engine.Frame();
+        Assert.True(player.GetComponent<AudioSource>().isPlaying);
+        Frames(2);
+        GameObject gameover = Assert.Single(Engine.objects.FindAll(o => o.name == "gameoversfx(Clone)"));
+        Assert.True(gameover.GetComponent<AudioSource>().isPlaying);
     }
 }

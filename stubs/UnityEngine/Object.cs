@@ -16,6 +16,7 @@ namespace UnityEngine
         {
             GameObject clone = Clone(original, null);
             clone.name = original.name + "(Clone)";
+            Engine.Awake(clone);
             return clone;
         }
 
