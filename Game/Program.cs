@@ -30,7 +30,7 @@ public static class Program
                 List<KeyCode> keys = new List<KeyCode>();
                 foreach (string word in words)
                 {
-                    if (Enum.TryParse(word, true, out KeyCode key)) keys.Add(key);
+                    if (char.IsLetter(word[0]) && Enum.TryParse(word, true, out KeyCode key)) keys.Add(key);
                     else Console.WriteLine("not a key: " + word);
                 }
                 Engine.Frame(keys.ToArray());

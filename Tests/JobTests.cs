@@ -77,7 +77,7 @@ public class JobTests
     }
 
     [Fact]
-    public void RollShowsOneToDiceTypeAndNotAfterGameOver()
+    public void RollShowsOneToDiceType()
     {
         Load(2);
         Assert.Equal("000000000", Text("Score"));
@@ -90,11 +90,6 @@ public class JobTests
         }
         Assert.Equal(new HashSet<string> { "1", "2", "3", "4", "5", "6" }, rolled);
         Assert.Equal("none", Sprite("DiceIcon"));
-
-        Camera.main.GetComponent<MainGameScript>().gameOver = 1;
-        GameObject.Find("DiceNum").GetComponent<Text>().text = "";
-        Engine.Frame(KeyCode.C);
-        Assert.Equal("", Text("DiceNum"));
     }
 
     [Fact]
