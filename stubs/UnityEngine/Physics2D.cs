@@ -68,10 +68,10 @@ namespace UnityEngine
             if (!a.gameObject.destroyed && !b.gameObject.destroyed) Engine.Send(b.gameObject, message, a);
         }
 
-        /// <summary>Pairs with a destroyed object, or with a level that has gone, are dropped without a message.</summary>
-        internal static void Forget(bool all)
+        /// <summary>Pairs with a destroyed object, or one of a level that has gone, are dropped without a message.</summary>
+        internal static void Forget()
         {
-            touching.RemoveWhere(p => all || p.Item1.gameObject.destroyed || p.Item2.gameObject.destroyed);
+            touching.RemoveWhere(p => p.Item1.gameObject.destroyed || p.Item2.gameObject.destroyed);
         }
     }
 }
