@@ -111,8 +111,8 @@ public class Click : MonoBehaviour {
                 gameObject.GetComponent<Rigidbody2D>().gravityScale = 0f;
                 rolled = 0;
 
-                // Quaternion(0,0,0,0) is a zero quaternion rather than the identity.
-                Camera.main.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+                // Puts the camera back to the identity rotation.
+                Camera.main.transform.localRotation = new Quaternion(0f, 0f, 0f, 1f);
 
                 // The best combo is recorded only here, when a throw ends, so a combo still
                 // running at game over is not counted.
