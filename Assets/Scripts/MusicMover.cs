@@ -18,12 +18,9 @@ public partial class MusicMover : MonoBehaviour
 	public virtual void Start()
 	{
 		this.placed = 0;
-		int z = 0;
 		Quaternion localRotation = this.transform.localRotation;
-		float zValue;
-		localRotation.z = (zValue = (float)z);
-		Quaternion assignedRotation;
-		this.transform.localRotation = (assignedRotation = localRotation);
+		localRotation.z = 0f;
+		this.transform.localRotation = localRotation;
 		// Captured once at start as the base size that every frame's zoom is measured from.
 		this.origsize = Camera.main.orthographicSize;
 	}
