@@ -65,37 +65,37 @@ public class EnemySpawn : MonoBehaviour {
 
                 if (randSpawn >= 1 && randSpawn < 6)
                 {
-                    GameObject newEnemy = (GameObject)Instantiate(enemy_1);
+                    GameObject newEnemy = Instantiate(enemy_1);
                     newEnemy.transform.position = new Vector3(55, -2.2f, -5);
                 }
 
                 if (randSpawn >= 6 && randSpawn < 11)
                 {
-                    GameObject newEnemy = (GameObject)Instantiate(enemy_2);
+                    GameObject newEnemy = Instantiate(enemy_2);
                     newEnemy.transform.position = new Vector3(55, -2.2f, -5);
                 }
 
                 if (randSpawn >= 11 && randSpawn < 16)
                 {
-                    GameObject newEnemy = (GameObject)Instantiate(enemy_3);
+                    GameObject newEnemy = Instantiate(enemy_3);
                     newEnemy.transform.position = new Vector3(55, -2.2f, -5);
                 }
 
                 if (randSpawn >= 16 && randSpawn <= 19)
                 {
-                    GameObject newEnemy = (GameObject)Instantiate(enemy_4);
+                    GameObject newEnemy = Instantiate(enemy_4);
                     newEnemy.transform.position = new Vector3(55, -2.2f, -5);
                 }
 
                 if (randSpawn > 19 && randSpawn <= 20)
                 {
-                    GameObject newEnemy = (GameObject)Instantiate(chest);
+                    GameObject newEnemy = Instantiate(chest);
                     newEnemy.transform.position = new Vector3(55, -2.2f, -5);
                 }
 
                 if (randSpawn > 20 && randSpawn <= 23)
                 {
-                    GameObject newEnemy = (GameObject)Instantiate(potion);
+                    GameObject newEnemy = Instantiate(potion);
                     newEnemy.transform.position = new Vector3(55, -2.2f, -5);
                 }
 

@@ -29,7 +29,7 @@ public class MainGameScript : MonoBehaviour {
 
         if(gameOver == 1 && justStoped == 1)
         {
-            GameObject newEnemy = (GameObject)Instantiate(gameoversfx);
+            Instantiate(gameoversfx);
             justStoped = 5;
         }
 
